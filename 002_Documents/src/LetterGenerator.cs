@@ -3,6 +3,7 @@ using System.IO;
 using BusinessRules;
 using System.Text;
 using System.Collections;
+using OfficeProxy;
 
 namespace Documents
 {

@@ -81,9 +81,8 @@ namespace OfficeProxy
         public string WorkExtension
         {
             get { return workExtension; }
-            // The "ext." prefix is added when storing, so "12" reads back as "ext.12". Setting a
-            // value that already starts with "ext." doubles the prefix.
-            set { if (value.Length > 0) workExtension = "ext." + value; }
+            // Stored as given: Company.WorkExtension already carries its "ext." prefix.
+            set { if (value.Length > 0) workExtension = value; }
         }
 
         string faxPhone = " ";
