@@ -89,6 +89,8 @@ namespace Example
 			client.TotalCharged = "300";
 			client.TotalPaid = "100";
 			client.TotalDue = "200";
+			// FormsFiller takes the company logo from the documents folder; an empty file stands for it.
+			File.WriteAllText(documentsPath + "Logo.bmp", "");
 			FormsFiller filler = new FormsFiller(documentsPath, storage.TemplatesDirectory);
 			for (Template form = Template.PowerOfAttorney; form < Template.Test; form++)
 				filler.fillTemplate(form, company, client);

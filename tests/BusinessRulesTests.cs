@@ -31,7 +31,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void OwnerKeepsEachAddressByItsTypeAndRefusesAnother()
+		public void OwnerAndBureauKeepTheLastAddressOfEachTypeAndRefuseAnother()
 		{
 			Owner owner = new Owner(1, "Ann", "M", "Lee", new DateTime(1970, 1, 2), "123-45-6789");
 			Address current = new Address("1 Main St", "Austin", "TX", "78701", AddressType.Current);
@@ -42,6 +42,19 @@ namespace Tests
 			Assert.Same(current, owner.CurrentAddress);
 			Assert.Same(previous, owner.PreviousAddress);
 			Assert.Throws<TypeLoadException>(() => owner.CurrentAddress = previous);
+
+			Address moved = new Address("3 Pine Rd", "Waco", "TX", "76701", AddressType.Current);
+			Address formerlyCurrent = new Address("1 Main St", "Austin", "TX", "78701", AddressType.Previous);
+			Address mail = new Address("P.O. Box 1", "Atlanta", "GA", "30374", AddressType.Mail);
+			Address newMail = new Address("P.O. Box 2", "Atlanta", "GA", "30374", AddressType.Mail);
+			Bureau bureau = new Bureau(1, "Equifax");
+			owner.CurrentAddress = moved;
+			owner.PreviousAddress = formerlyCurrent;
+			bureau.MailAddress = mail;
+			bureau.MailAddress = newMail;
+			Assert.Same(moved, owner.CurrentAddress);
+			Assert.Same(formerlyCurrent, owner.PreviousAddress);
+			Assert.Same(newMail, bureau.MailAddress);
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using BusinessRules;
 using Database;
 using Documents;
+using OfficeProxy;
 using Xunit;
 
 namespace Tests
@@ -77,12 +78,21 @@ namespace Tests
 				Assert.Contains("Creditor: Bank One - Account #111\rThis account has been listed as a collection.", letter);
 				Assert.Contains("Creditor: Card Co - Account #222\rThis account has been listed as late payment.", letter);
 				Assert.True(letter.IndexOf("Account #111") < letter.IndexOf("Account #222"));
-				Assert.Contains("a copy of my Social Security card, a copy of my driver's license and a utility bill showing my current address as proof of identity.", letter);
+				Assert.Contains("I have enclosed a copy of my Social Security card, a copy of my driver's license and a utility bill showing my current address as proof of identity.", letter);
 				Assert.EndsWith("Ann M Lee\r\r\rCC: Federal Trade Commission", letter);
 			}
 			Assert.Contains("I am requesting you to investigate the listed items below", letters[0]);
 			Assert.Contains("I am requesting the verification of negative items", letters[1]);
 			Assert.Contains("This letter is a formal complaint", letters[2]);
+
+			string[] withoutCard = {
+				generator.GenerateLetter1(0, true, false, true, items),
+				generator.GenerateLetter2(0, true, false, true, items),
+				generator.GenerateLetter3(0, true, false, true, items),
+				generator.GenerateCorrectionsLetter(0, true, false, true, null, null)
+			};
+			foreach (string letter in withoutCard)
+				Assert.Contains("I have enclosed a copy of my driver's license and a utility bill showing my current address as proof of identity.", letter);
 		}
 
 		[Fact]
@@ -166,6 +176,7 @@ namespace Tests
 			client.TotalCharged = "300";
 			client.TotalDue = "200";
 
+			File.WriteAllText(documentsPath + "Logo.bmp", "");
 			FormsFiller filler = new FormsFiller(documentsPath, templatesPath);
 			filler.fillTemplate(Template.Test, company, client);
 			filler.fillTemplate(Template.Invoice, company, client);
@@ -230,6 +241,12 @@ namespace Tests
 				""
 			};
 			Assert.Equal(expected, shown);
+
+			WordWrapper withoutLogo = new WordWrapper(templatesPath + "Empty_base.dot");
+			withoutLogo.processTemplate(templatesPath + "TestTemplate.dot", new CompanyWrapper(), new ClientWrapper());
+			string[] shownWithoutLogo = shownLines(withoutLogo.preview);
+			Assert.Equal(new[] { "COMPANYLOGO:  ", "COMPANYNAME:  " }, shownWithoutLogo[1..3]);
+			Assert.DoesNotContain(shownWithoutLogo, line => line.StartsWith("[picture"));
 		}
 
 		[Fact]

@@ -121,17 +121,18 @@ namespace Documents
 			InsertCreditItems(pSelectedItemsList, template);
             
 			template.Append("Your immediate attention to this matter is greatly appreciated. I would like to receive a copy of my updated credit report once the investigation is accomplished.\r");
-			template.Append("I have enclosed ");
+			template.Append("I have enclosed");
 
 			if (hasSSCard){
 				template.Append(" a copy of my Social Security card");
 			} 
 			
-			// The separator before the licence depends only on the utility bill. For example,
-			// license plus bill gives ", a copy of my driver's license and a utility bill showing
-			// my current address".
+			// The separators make the enclosures read as a list. For example, license plus bill
+			// gives " a copy of my driver's license and a utility bill showing my current address".
 			if (hasDrivingLicense){
-				if (!hasUtilityBill)
+				if (!hasSSCard)
+					template.Append(" ");
+				else if (!hasUtilityBill)
 					template.Append(" and ");
 				else
 					template.Append(", ");
@@ -139,7 +140,9 @@ namespace Documents
 			} 
 
 			if (hasUtilityBill){
-				template.Append(" and a utility bill showing my current address");
+				if (hasSSCard || hasDrivingLicense)
+					template.Append(" and");
+				template.Append(" a utility bill showing my current address");
 			} 
 
 			template.Append(" as proof of identity.\rSincerely,\r\r\r\r\r{0}");
@@ -174,14 +177,16 @@ namespace Documents
 			template.Append("  I have full knowledge of the Fair Credit Reporting Act.\r");
 			template.Append("Please send a copy of my updated credit report once the investigation is accomplished.\r\r");
 			
-			template.Append("I have enclosed ");
+			template.Append("I have enclosed");
 
 			if (hasSSCard){
 				template.Append(" a copy of my Social Security card");
 			} 
 			
 			if (hasDrivingLicense){
-				if (!hasUtilityBill)
+				if (!hasSSCard)
+					template.Append(" ");
+				else if (!hasUtilityBill)
 					template.Append(" and ");
 				else
 					template.Append(", ");
@@ -189,7 +194,9 @@ namespace Documents
 			} 
 
 			if (hasUtilityBill){
-				template.Append(" and a utility bill showing my current address");
+				if (hasSSCard || hasDrivingLicense)
+					template.Append(" and");
+				template.Append(" a utility bill showing my current address");
 			} 
 
 			template.Append(" as proof of identity.\rSincerely,\r\r\r\r\r{0}");
@@ -223,14 +230,16 @@ namespace Documents
 			template.Append(" It is imperative that you deal with this immediately, otherwise I will be forced to seek strong legal action that might not only involve the Federal Trade Commission but also my State Attorney General. \r\r");
 			
 			template.Append("I will await an updated copy of my credit report to reflect these changes. ");
-			template.Append("I have enclosed ");
+			template.Append("I have enclosed");
 
 			if (hasSSCard){
 				template.Append(" a copy of my Social Security card");
 			} 
 			
 			if (hasDrivingLicense){
-				if (!hasUtilityBill)
+				if (!hasSSCard)
+					template.Append(" ");
+				else if (!hasUtilityBill)
 					template.Append(" and ");
 				else
 					template.Append(", ");
@@ -238,7 +247,9 @@ namespace Documents
 			} 
 
 			if (hasUtilityBill){
-				template.Append(" and a utility bill showing my current address");
+				if (hasSSCard || hasDrivingLicense)
+					template.Append(" and");
+				template.Append(" a utility bill showing my current address");
 			} 
 
 			template.Append(" as proof of identity.\rSincerely,\r\r\r\r\r{0}");
@@ -307,14 +318,16 @@ namespace Documents
 			InsertInformationItems(pSelectedItemsList, template, pRequestTypesList);
             
 			template.Append("\rI anticipate your response and an updated copy of my credit report.\r\r");
-			template.Append("I have enclosed ");
+			template.Append("I have enclosed");
 			
 			if (hasSSCard){
 				template.Append(" a copy of my Social Security card");
 			} 
 			
 			if (hasDrivingLicense){
-				if (!hasUtilityBill)
+				if (!hasSSCard)
+					template.Append(" ");
+				else if (!hasUtilityBill)
 					template.Append(" and ");
 				else
 					template.Append(", ");
@@ -322,7 +335,9 @@ namespace Documents
 			} 
 
 			if (hasUtilityBill){
-				template.Append(" and a utility bill showing my current address");
+				if (hasSSCard || hasDrivingLicense)
+					template.Append(" and");
+				template.Append(" a utility bill showing my current address");
 			} 
 
 			template.Append(" as proof of identity.\rSincerely,\r\r\r\r\r{0}");

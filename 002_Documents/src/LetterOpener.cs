@@ -43,20 +43,20 @@ namespace Documents
                 string parameters = "\"" + this.path + this.letter.FileName.ToString() + "\"";
                 string app = "\"" + System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\Microsoft Office\\OFFICE11\\WINWORD\"";
                 try{
-                    Process wordProcess = new Process();
+                    using Process wordProcess = new Process();
                     wordProcess.EnableRaisingEvents = false;
                     wordProcess.StartInfo.FileName = app;
-                    wordProcess.StartInfo.FileName = parameters;
+                    wordProcess.StartInfo.Arguments = parameters;
                     wordProcess.Start();
                     return null;
                 }
                 catch{
-                    string app2 = "\"" + System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\Windows NT\\Accesories\\wordpad\"";
+                    string app2 = "\"" + System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\Windows NT\\Accessories\\wordpad\"";
                     try{
-                        Process wpProcess = new Process();
+                        using Process wpProcess = new Process();
                         wpProcess.EnableRaisingEvents = false;
                         wpProcess.StartInfo.FileName = app2;
-                        wpProcess.StartInfo.FileName = parameters;
+                        wpProcess.StartInfo.Arguments = parameters;
                         wpProcess.Start();
                         return null;
                     }

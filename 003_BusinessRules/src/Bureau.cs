@@ -36,7 +36,10 @@ namespace BusinessRules
 				{
 					if(value!=null)
 						if(value.Type==AddressType.Mail)
+						{
+							addresses.Remove(MailAddress);
 							addresses.Add(value);
+						}
 						else
 							throw new System.TypeLoadException();
 				}

@@ -46,7 +46,10 @@ namespace BusinessRules
 				{
 					if(value!=null)
 						if(value.Type==AddressType.Current)
+						{
+							addresses.Remove(CurrentAddress);
 							addresses.Add(value);
+						}
 						else
 							throw new System.TypeLoadException();
 				}
@@ -68,7 +71,10 @@ namespace BusinessRules
 				{
 					if(value!=null)
 						if(value.Type==AddressType.Previous)
+						{
+							addresses.Remove(PreviousAddress);
 							addresses.Add(value);
+						}
 						else
 							throw new System.TypeLoadException();
 				}

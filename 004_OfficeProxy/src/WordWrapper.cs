@@ -67,8 +67,11 @@ namespace OfficeProxy
             // CLIWORKPHONE must come before COMPANYWORKPHONE would catch it only if it held that
             // text; CLIFAXPHONE is tested after CLIWORKPHONE but COMPANYFAX never matches it. A
             // field code containing several names takes only the first branch's value.
-            foreach (Field f in form.Fields)
+            // Runs from the last field back, since typing over a field removes it from the
+            // collection and would move the later ones down.
+            for (int i = fieldCount; i >= 1; i--)
             {
+                Field f = form.Fields[i];
                 if (f.Code.Text.Contains("COMPANYLOGO"))
                 {
                     f.Select();
@@ -76,9 +79,10 @@ namespace OfficeProxy
                     // before the picture is anchored at the selection.
                     wordApp.Selection.TypeText(" ");
                     object falseVal = false, trueVal = true, rangeObj = wordApp.Selection.Range;
-                    // The picture is added to the destination document's shapes, anchored to a
-                    // range in the form, rather than to the form itself.
-                    destination.Shapes.AddPicture(pCompany.Logo, ref falseVal, ref trueVal, ref missing, ref missing, ref missing, ref missing, ref rangeObj);
+                    // The picture goes into the form at the selection and is copied with it; a
+                    // company with no logo gets none.
+                    if (pCompany.Logo != "")
+                        form.Shapes.AddPicture(pCompany.Logo, ref falseVal, ref trueVal, ref missing, ref missing, ref missing, ref missing, ref rangeObj);
                 }
                 else if (f.Code.Text.Contains("COMPANYNAME"))
                 {

@@ -21,6 +21,7 @@ namespace Microsoft.Office.Interop.Word
         private bool visible;
         internal Document activeDocument;
         internal string clipboard = "";
+        internal string[] clipboardPictures = new string[0];
 
         public ApplicationClass()
         {

@@ -3,6 +3,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
 namespace Microsoft.Office.Interop.Word
@@ -22,11 +23,12 @@ namespace Microsoft.Office.Interop.Word
                 fieldList.Add(new Field(this, match.Index, match.Length));
             selection = new Selection(this, application);
             Fields = new Fields(this);
+            Shapes = new Shapes(this);
         }
 
         public Fields Fields { get; }
 
-        public Shapes Shapes { get; } = new Shapes();
+        public Shapes Shapes { get; }
 
         public void Activate()
         {
@@ -75,11 +77,21 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// Runs over the fields present when the loop begins, so they may be typed over inside it.
+        /// The field at a position counted from 1.
+        /// </summary>
+        public Field this[int pIndex]
+        {
+            get { return document.fieldList[pIndex - 1]; }
+        }
+
+        /// <summary>
+        /// Runs over the live collection: a field typed over inside the loop moves the later ones
+        /// down a place, so the one after it is skipped.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return document.fieldList.ToArray().GetEnumerator();
+            for (int i = 0; i < document.fieldList.Count; i++)
+                yield return document.fieldList[i];
         }
     }
 
@@ -112,7 +124,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class Range
     {
-        private Document document;
+        internal Document document;
         private int start;
         private int end;
 
@@ -131,14 +143,25 @@ namespace Microsoft.Office.Interop.Word
 
     public class Shapes
     {
+        private Document document;
         internal List<string> pictures = new List<string>();
 
+        internal Shapes(Document pDocument)
+        {
+            document = pDocument;
+        }
+
         /// <summary>
-        /// Keeps the picture's file name.
+        /// Keeps the picture's file name. The file must exist and the anchor must be a range of
+        /// this document.
         /// </summary>
         public void AddPicture(string pFileName, ref object pLinkToFile, ref object pSaveWithDocument, ref object pLeft,
                                ref object pTop, ref object pWidth, ref object pHeight, ref object pAnchor)
         {
+            if (!File.Exists(pFileName))
+                throw new FileNotFoundException("No picture file " + pFileName, pFileName);
+            if (((Range)pAnchor).document != document)
+                throw new COMException("The anchor range is in another document.");
             pictures.Add(pFileName);
         }
     }

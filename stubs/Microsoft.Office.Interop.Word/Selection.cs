@@ -43,14 +43,19 @@ namespace Microsoft.Office.Interop.Word
             select(0, document.text.Length);
         }
 
+        /// <summary>
+        /// Takes the selected text and the document's pictures.
+        /// </summary>
         public void Copy()
         {
             application.clipboard = Range.Text;
+            application.clipboardPictures = document.Shapes.pictures.ToArray();
         }
 
         public void PasteAndFormat(WdRecoveryType pType)
         {
             TypeText(application.clipboard);
+            document.Shapes.pictures.AddRange(application.clipboardPictures);
         }
 
         public void HomeKey(ref object pUnit, ref object pExtend)
