@@ -57,8 +57,7 @@ namespace Documents{
 				// An empty string is ignored and the previous value is kept, which is the single
 				// space if nothing was set before. A null value throws on Length. HomePhone,
 				// MobilePhone, WorkPhone, FaxPhone and Email follow the same rule.
-				string tmpString = (string) value;
-				if (tmpString.Length > 0)
+				if (value.Length > 0)
 					middleName = value;
 			}
 		}
@@ -141,8 +140,7 @@ namespace Documents{
 				return homePhone;
 			}
 			set{
-				string tmpString = (string) value;
-				if (tmpString.Length > 0)
+				if (value.Length > 0)
 					homePhone = value;
 			}
 		}
@@ -152,8 +150,7 @@ namespace Documents{
 				return mobilePhone;
 			}
 			set{
-				string tmpString = (string) value;
-				if (tmpString.Length > 0)
+				if (value.Length > 0)
 					mobilePhone = value;
 			}
 		}
@@ -168,8 +165,7 @@ namespace Documents{
 					return this.workPhone;
 			}
 			set{
-				string tmpString = (string) value;
-				if (tmpString.Length > 0)
+				if (value.Length > 0)
 					workPhone = value;
 			}		
 		}
@@ -188,8 +184,7 @@ namespace Documents{
 				return faxPhone;
 			}
 			set{
-				string tmpString = (string) value;
-				if (tmpString.Length > 0)
+				if (value.Length > 0)
 					faxPhone = value;
 			}
 		}
@@ -199,8 +194,7 @@ namespace Documents{
 				return email;
 			}
 			set{
-				string tmpString = (string) value;
-				if (tmpString.Length > 0)
+				if (value.Length > 0)
 					email = value;
 			}		
 		}

@@ -96,10 +96,9 @@ namespace Documents
 			template.Append(".\r\rPlease send the credit report as soon as you receive this letter.  Thank you.\r\r");			
 			template.Append("Sincerely,\r\r\r\r{3}\r{6}\rSSN# {5}\rDOB: {4:d}\r"); // Ending template
 
-			string template2 = template.ToString();
 			// Arguments are passed in the order of the placeholder list above: {0} is the letter
 			// date and {8} is the report fee.
-			return string.Format(template2, this.date.Date, this.bureauName, this.bureauAddress, this.ownerName, this.ownerBirthdate.Date, this.ownerSSN, this.ownerCurrentAddress, this.ownerPreviousAddress, this.reportFee);
+			return string.Format(template.ToString(), this.date.Date, this.bureauName, this.bureauAddress, this.ownerName, this.ownerBirthdate.Date, this.ownerSSN, this.ownerCurrentAddress, this.ownerPreviousAddress, this.reportFee);
 		}
 
 		/// <summary>
@@ -150,10 +149,9 @@ namespace Documents
 			// Ending template
 			template.Append("\r\r\rCC: Federal Trade Commission");
 
-			string template2 = template.ToString();
 			// The argument order must match the header placeholders, and {0} is reused in the
 			// signature.
-			return string.Format(template2, this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
+			return string.Format(template.ToString(), this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
 		}
 
 		public string GenerateLetter2(int pStyle, bool hasDrivingLicense, bool hasSSCard, bool hasUtilityBill, ArrayList pSelectedItemsList)
@@ -204,8 +202,7 @@ namespace Documents
 			// Ending template
 			template.Append("\r\r\rCC: Federal Trade Commission");
 
-			string template2 = template.ToString();
-			return string.Format(template2, this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
+			return string.Format(template.ToString(), this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
 		}
 
 		public string GenerateLetter3(int pStyle, bool hasDrivingLicense, bool hasSSCard, bool hasUtilityBill, ArrayList pSelectedItemsList)
@@ -257,8 +254,7 @@ namespace Documents
 			// Ending template
 			template.Append("\r\r\rCC: Federal Trade Commission");
 
-			string template2 = template.ToString();
-			return string.Format(template2, this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
+			return string.Format(template.ToString(), this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
 		}
 
 		/// <summary>
@@ -345,8 +341,7 @@ namespace Documents
 			// Ending template
 			template.Append("\r\r\rCC: Federal Trade Commission");
 
-			string template2 = template.ToString();
-			return string.Format(template2, this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
+			return string.Format(template.ToString(), this.ownerName, this.ownerCurrentAddress, this.ownerSSN, this.ownerBirthdate.Date, this.bureauName, this.bureauAddress, this.date.Date);
 		}
 
 		/// <summary>

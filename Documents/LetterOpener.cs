@@ -31,7 +31,7 @@ namespace Documents
             try {
                 // Trying to open it with interop's active word application
                 WordWrapper wordApplication = new WordWrapper();
-                wordApplication.openExistentDocument(this.path + this.letter.FileName.ToString());
+                wordApplication.openExistentDocument(this.path + this.letter.FileName);
                 return null;
             }
             catch(Exception ex){
@@ -40,7 +40,7 @@ namespace Documents
 
                 // Opening document in word 2003, tried assuming office general install for a pc
 
-                string parameters = "\"" + this.path + this.letter.FileName.ToString() + "\"";
+                string parameters = "\"" + this.path + this.letter.FileName + "\"";
                 string app = "\"" + System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\Microsoft Office\\OFFICE11\\WINWORD\"";
                 try{
                     using Process wordProcess = new Process();

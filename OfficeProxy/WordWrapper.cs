@@ -314,7 +314,7 @@ namespace OfficeProxy
             this.wordApp.Selection.TypeText(pContent);
 
 
-            object fName = pFileName.ToString();
+            object fName = pFileName;
             // Saved before Word is shown. An existing file of the same name is handled by Word's
             // default SaveAs behaviour.
             destination.SaveAs(ref fName, ref missing, ref missing,
