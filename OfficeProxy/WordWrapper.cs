@@ -21,10 +21,10 @@ namespace OfficeProxy
             wordApp.Visible = false;
             isFirstPage = true;
             object missing = System.Reflection.Missing.Value;
-            // Despite its name this holds true. It is the fourth Documents.Add argument, Visible.
-            object falseVar = true;
+            // The fourth Documents.Add argument, Visible.
+            object visible = true;
             object fileName = pDestinationBaseTemplateFilename;
-            this.destination = this.wordApp.Documents.Add(ref fileName, ref missing, ref missing, ref falseVar);
+            this.destination = this.wordApp.Documents.Add(ref fileName, ref missing, ref missing, ref visible);
             this.destination.Activate();
         }
 
@@ -41,7 +41,7 @@ namespace OfficeProxy
         /// <param name="pClient">ClientWrapper to populate</param>
         public void processTemplate(string pFormTemplateName, CompanyWrapper pCompany, ClientWrapper pClient)
         {
-            object missing = System.Reflection.Missing.Value, falseVar = true, optFalse = false;
+            object missing = System.Reflection.Missing.Value, visible = true, optFalse = false;
             object fileName = pFormTemplateName;
 
 
@@ -59,14 +59,12 @@ namespace OfficeProxy
             }
             // The form is opened as a separate document so its fields can be replaced without
             // altering the template file.
-            Document form = this.wordApp.Documents.Add(ref fileName, ref missing, ref missing, ref falseVar);
+            Document form = this.wordApp.Documents.Add(ref fileName, ref missing, ref missing, ref visible);
 
             int fieldCount = form.Fields.Count;
 
-            // Matching uses Contains and the first matching branch wins, so the order matters.
-            // CLIWORKPHONE must come before COMPANYWORKPHONE would catch it only if it held that
-            // text; CLIFAXPHONE is tested after CLIWORKPHONE but COMPANYFAX never matches it. A
-            // field code containing several names takes only the first branch's value.
+            // Matching uses Contains and the first matching branch wins, so a field code
+            // containing several names takes only the first branch's value.
             // Runs from the last field back, since typing over a field removes it from the
             // collection and would move the later ones down.
             for (int i = fieldCount; i >= 1; i--)
@@ -272,16 +270,16 @@ namespace OfficeProxy
 
             object missing = System.Reflection.Missing.Value;
             // Passed as the Visible argument of Documents.Open.
-            object falseVar = true;
+            object visible = true;
             object readOnly = true;
             object fileName = pFilename;
-            // Opened read-only, so edits cannot be saved over the file. This local hides the
-            // destination field, which is left untouched.
-            Document destination = this.wordApp.Documents.Open(ref fileName, ref missing, ref readOnly
-                                                               , ref missing, ref missing, ref missing
-                                                               , ref missing, ref missing, ref missing, ref missing
-                                                               , ref missing, ref falseVar, ref missing, ref missing
-                                                               , ref missing, ref missing);
+            // Opened read-only, so edits cannot be saved over the file. The destination field is
+            // left untouched.
+            Document document = this.wordApp.Documents.Open(ref fileName, ref missing, ref readOnly
+                                                            , ref missing, ref missing, ref missing
+                                                            , ref missing, ref missing, ref missing, ref missing
+                                                            , ref missing, ref visible, ref missing, ref missing
+                                                            , ref missing, ref missing);
             // Single-page zoom, unlike the two-column preview.
             wordApp.ActiveWindow.ActivePane.View.Zoom.PageRows = 1;
             wordApp.ActiveWindow.ActivePane.View.Zoom.PageColumns = 1;
@@ -289,7 +287,7 @@ namespace OfficeProxy
             wordApp.Selection.HomeKey(ref unit, ref missing);
             wordApp.Visible = true;
 
-            destination.Activate();
+            document.Activate();
         }
 
 
@@ -299,14 +297,14 @@ namespace OfficeProxy
         /// </summary>
         public void generateLetter(string pContent, string pFileName, string pDestinationBaseTemplateFilename)
         {
-            // documentType 0 is passed as the NewTemplate and DocumentType arguments so a normal
-            // document is created; trueVar makes it visible.
-            object missing = System.Reflection.Missing.Value, optFalse = false, trueVar = true, documentType = 0;
+            // optFalse and documentType 0 are passed as the NewTemplate and DocumentType arguments
+            // so a normal, visible document is created.
+            object missing = System.Reflection.Missing.Value, optFalse = false, visible = true, documentType = 0;
             object fileName = pDestinationBaseTemplateFilename;
 
-            Document destination = this.wordApp.Documents.Add(ref fileName, ref optFalse,
-                                                              ref documentType, ref trueVar);
-            destination.Activate();
+            Document document = this.wordApp.Documents.Add(ref fileName, ref optFalse,
+                                                           ref documentType, ref visible);
+            document.Activate();
             // The format is set before typing so the whole content is justified Arial 11.
             this.wordApp.Selection.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphJustify;
             this.wordApp.Selection.Font.Name = "Arial";
@@ -317,7 +315,7 @@ namespace OfficeProxy
             object fName = pFileName;
             // Saved before Word is shown. An existing file of the same name is handled by Word's
             // default SaveAs behaviour.
-            destination.SaveAs(ref fName, ref missing, ref missing,
+            document.SaveAs(ref fName, ref missing, ref missing,
                            ref missing, ref missing, ref missing, ref missing,
                            ref missing, ref missing, ref missing, ref missing,
                            ref missing, ref missing, ref missing, ref missing,
