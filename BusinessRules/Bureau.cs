@@ -7,7 +7,7 @@ using System;
 namespace BusinessRules
 {
 	/// <summary>
-	/// Summary description for CredictBurau.
+	/// Summary description for Bureau.
 	/// </summary>
 	public class Bureau : Actor
 	{

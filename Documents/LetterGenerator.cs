@@ -8,7 +8,7 @@ using OfficeProxy;
 namespace Documents
 {
 	/// <summary>
-	/// Generates differents types of letters given some data
+	/// Generates different types of letters given some data
 	/// </summary>
 	public class LetterGenerator
 	{
@@ -357,12 +357,12 @@ namespace Documents
 			foreach(object type in pRequestTypesList){
 				ArrayList itemDescriptions = new ArrayList();
 				foreach(object item in pSelectedItemsList){
-					InformationItem cItem = (InformationItem) item;
+					InformationItem informationItem = (InformationItem) item;
 					// Matching is an exact string comparison, so a type that appears twice in
 					// pRequestTypesList writes its section twice.
-					if (cItem.RequestType == (string) type )
+					if (informationItem.RequestType == (string) type )
 					{
-						itemDescriptions.Add(cItem.Description + "\r");
+						itemDescriptions.Add(informationItem.Description + "\r");
 					}
 				}
 
